@@ -39,10 +39,7 @@ public class PlayerDead : MonoBehaviour
         Time.timeScale = 0.3f;
 
         // After one revive the ad button stays hidden until OnClick resets adCount.
-        if (adCount != 0)
-        {
-            ADbutton.gameObject.SetActive(false);
-        }
+        ADbutton.gameObject.SetActive(adCount == 0);
 
         // Clears old listeners before adding the ad one, so repeated deaths don't stack
         // ShowRewardedAd calls.
