@@ -32,7 +32,8 @@ public static class GameScene
     static GameObject Panel(string name, bool active = false, UnityAction onClose = null)
     {
         GameObject panel = Make(name);
-        MakeButton(name + "Close", panel.transform, () => panel.SetActive(false)).onClick.AddListener(onClose ?? (() => { }));
+        Button close = MakeButton(name + "Close", panel.transform, () => panel.SetActive(false));
+        if (onClose != null) close.onClick.AddListener(onClose);
         panel.SetActive(active);
         return panel;
     }

@@ -19,6 +19,8 @@ namespace UnityEngine
         public static bool operator ==(Object a, Object b) =>
             ReferenceEquals(a, b) || (a is null ? b.dead : b is null && a.dead);
         public static bool operator !=(Object a, Object b) => !(a == b);
+        public override bool Equals(object other) => other is Object obj ? this == obj : other == null && dead;
+        public override int GetHashCode() => base.GetHashCode();
         public override string ToString() => name;
 
         public static void Destroy(Object obj)
