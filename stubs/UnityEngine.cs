@@ -147,7 +147,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag => gameObject.tag;
         public override string name { get => gameObject.name; set => gameObject.name = value; }
         internal override bool dead => destroyed || gameObject.destroyed;
 
@@ -217,9 +216,7 @@ namespace UnityEngine
         }
     }
 
-    public class YieldInstruction { }
-
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal IEnumerator routine;
         internal bool stopped;
@@ -235,7 +232,7 @@ namespace UnityEngine
         }
     }
 
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
@@ -245,7 +242,6 @@ namespace UnityEngine
     {
         public static float timeScale = 1f;
         public static float deltaTime;
-        public static float time => (float)Host.time;
     }
 
     public static class Random
