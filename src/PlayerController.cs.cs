@@ -141,11 +141,11 @@ public class PlayerController : MonoBehaviour
     public void UpdateLevelUpUI()
     {
         //몇레벨 되는지 미리보기하는 부분
-        double PreviewMaxHP = startMaxHP * Math.Pow(levelUpHPPow, level + 1) + 4;
+        double PreviewMaxHP = startMaxHP * Math.Pow(levelUpHPPow, level + 1) + 2;
         // The preview uses exponent level + 1. currentCost already holds the next price, so it is
         // shown as is.
-        double PreviewAT = startAt * Math.Pow(levelUpATPow, level + 1) + 2;
-        double PreviewDef = startDef * Math.Pow(levelUpDEFPow, level + 1) + 2;
+        double PreviewAT = startAt * Math.Pow(levelUpATPow, level + 1) + 1;
+        double PreviewDef = startDef * Math.Pow(levelUpDEFPow, level + 1) + 1;
         double PreviewCurrentCost = currentCost;
         PlayerLevelupUIController.inst.UpdateLevelUpUI(monsterName, level, at, def, maxHP, PreviewAT, PreviewDef, PreviewMaxHP, PreviewCurrentCost);
         PlayerCharacterChange.inst.UpdateCharacter(level);

@@ -75,7 +75,7 @@ public class SocialPlatformManager : MonoBehaviour
     public void ShowLeaderboardUI()
     {
         // When not signed in, this starts an async sign-in that shows the board on success or
-        // retries SignIn on failure. The call below runs right away without waiting.
+        // retries SignIn on failure; the board is shown at once only when already signed in.
         if (!Social.localUser.authenticated)
         {
             Social.localUser.Authenticate(success =>
@@ -90,6 +90,9 @@ public class SocialPlatformManager : MonoBehaviour
                 }
             });
         }
-        PlayGamesPlatform.Instance.ShowLeaderboardUI();
+        else
+        {
+            PlayGamesPlatform.Instance.ShowLeaderboardUI();
+        }
     }
 }

@@ -36,7 +36,7 @@ public class WebView : MonoBehaviour
 		{
 			if (webViewObject.gameObject.activeInHierarchy.Equals(true))
 			{
-				Destroy(webViewObject);
+				Destroy(webViewObject.gameObject);
 			}
 		}
 		// Restores whatever scale StartWebView saved; if it was never called, beforeTime is still
