@@ -146,8 +146,7 @@ public class PlayerController : MonoBehaviour
         // shown as is.
         double PreviewAT = startAt * Math.Pow(levelUpATPow, level + 1) + 1;
         double PreviewDef = startDef * Math.Pow(levelUpDEFPow, level + 1) + 1;
-        double PreviewCurrentCost = currentCost;
-        PlayerLevelupUIController.inst.UpdateLevelUpUI(monsterName, level, at, def, maxHP, PreviewAT, PreviewDef, PreviewMaxHP, PreviewCurrentCost);
+        PlayerLevelupUIController.inst.UpdateLevelUpUI(monsterName, level, at, def, maxHP, PreviewAT, PreviewDef, PreviewMaxHP, currentCost);
         PlayerCharacterChange.inst.UpdateCharacter(level);
         RegenButton.inst.UpdateUI(); // 레벨업시 예상 보상 갱신 하게끔 함.
 
